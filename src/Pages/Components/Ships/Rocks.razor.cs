@@ -1,0 +1,8 @@
+using Microsoft.AspNetCore.Components;
+
+namespace BattelstarDistenyUI.Pages.Components.Ships
+{
+    public class Rocks : ComponentBase
+    {
+    }
+}

@@ -1,0 +1,39 @@
+using BattelstarDistenyUI.Models.Factories.SystemFactories;
+using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Components.Rendering;
+
+namespace BattelstarDistenyUI.Pages.Components.SideMenu;
+
+/// <summary>
+/// Draws a fixed 100px bar from two stacked segments: Total in one colour, then Component2 in
+/// another.
+/// </summary>
+public class SpaceFactoryTradeBarComponent: ComponentBase
+{
+    [Parameter]
+    public (double Component1, double Component2, double Component3, double Total) AnalysisContainerPercent { get; set; }
+
+    protected override void BuildRenderTree(RenderTreeBuilder __builder)
+    {
+        __builder.OpenElement(0, "div");
+        __builder.AddAttribute(1, "class", "progress");
+        __builder.AddAttribute(2, "style", "background-color:darkcyan !important;width:100px");
+
+        __builder.OpenElement(3, "div");
+        __builder.AddAttribute(4, "class", "progress-bar");
+        __builder.AddAttribute(5, "role", "progressbar");
+        // Widths are percentages of the 100px bar, so Total plus Component2 should stay within
+        // 100. With Total=60 and Component2=30, 10px of the darkcyan background stays visible.
+        __builder.AddAttribute(6, "style", $"width: {AnalysisContainerPercent.Total}%; background-color:darkslateblue !important;");
+        __builder.CloseElement();
+        __builder.AddMarkupContent(7, "\r\n    ");
+
+        __builder.OpenElement(8, "div");
+        __builder.AddAttribute(9, "class", "progress-bar");
+        __builder.AddAttribute(10, "role", "progressbar");
+        __builder.AddAttribute(11, "style", $"width: {AnalysisContainerPercent.Component2}%; background-color:darkmagenta !important;");
+        __builder.CloseElement();
+
+        __builder.CloseElement();
+    }
+}

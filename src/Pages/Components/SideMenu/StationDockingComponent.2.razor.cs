@@ -1,0 +1,30 @@
+using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Components.Rendering;
+namespace BattelstarDistenyUI.Pages.Components.SideMenu
+{
+    public partial class StationDockingComponent : ComponentBase
+    {
+        protected override void BuildRenderTree(RenderTreeBuilder __builder)
+        {
+            __builder.OpenElement(0, "h4");
+            __builder.AddAttribute(1, "class", "menu-header");
+            __builder.AddContent(2, "Ducking at ");
+            // Station may still be null on the first render, so the name is read null-safely.
+            __builder.AddContent(3, Station?.Name);
+            __builder.CloseElement();
+            __builder.AddMarkupContent(4, "\r\n\r\n");
+            __builder.OpenElement(5, "div");
+            __builder.OpenElement(6, "svg");
+            __builder.AddAttribute(7, "xmlns", "http://www.w3.org/2000/svg");
+            __builder.AddAttribute(8, "viewBox", "0 0 80 250");
+            __builder.AddAttribute(9, "class", "docking-animation");
+            // The ship is drawn through DynamicComponent from PlayerShipType, inside an SVG whose
+            // docking-animation class drives the movement.
+            __builder.OpenComponent<DynamicComponent>(10);
+            __builder.AddComponentParameter(11, "Type", PlayerShipType);
+            __builder.CloseComponent();
+            __builder.CloseElement();
+            __builder.CloseElement();
+        }
+    }
+}

@@ -1,0 +1,132 @@
+using BattelstarDistenyUI.Models;
+using BattelstarDistenyUI.Models.Component;
+using BattelstarDistenyUI.Models.Factories.MenuServices;
+using BattelstarDistenyUI.Models.SpaceObjects;
+using BattelstarDistenyUI.Pages.Components.SideMenu;
+using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Components.Rendering;
+using System.Drawing;
+using Color = System.Drawing.Color;
+
+namespace BattelstarDistenyUI.Pages
+{
+    /// <summary>
+    /// Page at "/2" that lays out a side column with tabs and a swappable panel beside a main
+    /// column whose body is also swapped at runtime.
+    /// </summary>
+    [Route("/2")]
+    public class Home_old : ComponentBase, IDisposable
+    {
+        /// <summary>
+        /// Starts with the SVG view so the main column has a Type to render before the service has
+        /// supplied one.
+        /// </summary>
+        private ComponentMetadata mainComponent = ComponentMetadata.CreateSvgComponent();
+        /// <summary>
+        /// Non-null from the start, so the side-column check below only fails if a null is assigned
+        /// elsewhere.
+        /// </summary>
+        private ComponentMetadata sideComponent = ComponentMetadata.CreateEmpty(String.Empty);
+
+        protected override void BuildRenderTree(RenderTreeBuilder builder)
+        {
+            builder.OpenElement(0, "div");
+            builder.AddAttribute(1, "class", "row no-gutters");
+
+            builder.OpenElement(2, "div");
+            builder.AddAttribute(3, "class", "col-3 side-component");
+            // When this is false the side column renders as an empty div, keeping the row layout
+            // intact.
+            if (sideComponent != null)
+            {
+                builder.OpenComponent<SideMenuTabsComponent>(4);
+                builder.AddComponentParameter(5, "SelectedTabMenuId", sideComponent.SelectedTabMenuId);
+                builder.CloseComponent();
+                // Sequence numbers must stay fixed per call site; renumbering or reusing them
+                // changes how Blazor diffs the tree.
+                builder.AddMarkupContent(6, "\r\n            ");
+                builder.OpenComponent<DynamicComponent>(7);
+                builder.AddComponentParameter(8, "Type", sideComponent.Type);
+                builder.AddComponentParameter(9, "Parameters", sideComponent.Parameters);
+                builder.CloseComponent();
+            }
+            builder.CloseElement();
+            builder.AddMarkupContent(10, "\r\n    ");
+
+            builder.OpenElement(11, "div");
+            builder.AddAttribute(12, "class", "col main-content");
+            // Opened as a plain element, not a component, so the browser receives a literal
+            // HeaderComponent tag.
+            builder.OpenElement(13, "HeaderComponent");
+            builder.AddAttribute(14, "Title", "Battlestar Destiny");
+            builder.CloseElement();
+            builder.AddMarkupContent(15, "\r\n        ");
+            builder.OpenComponent<DynamicComponent>(16);
+            builder.AddComponentParameter(17, "Type", mainComponent.Type);
+            builder.AddComponentParameter(18, "Parameters", mainComponent.Parameters);
+            builder.CloseComponent();
+            builder.AddMarkupContent(19, "\r\n        ");
+            builder.OpenElement(20, "FooterComponent");
+            builder.AddAttribute(21, "Footer", "MeldaNo Consulting Inc. 2025");
+            builder.CloseElement();
+            builder.CloseElement();
+
+            builder.CloseElement();
+        }
+
+        #region SERVICES
+        [Inject] SymbolService symbolService { get; set; }
+        [Inject] GalaxyService galaxyService { get; set; }
+        #endregion
+        /// <summary>
+        /// Subscribes before copying the current components, so a change raised in between still
+        /// triggers a re-render.
+        /// </summary>
+        protected override void OnInitialized()
+        {
+            galaxyService.MainComponentChanged += OnMainComponentChanged;
+            galaxyService.SideComponentChanged += OnSideComponentChanged;
+
+            // A null from the service leaves the default in place rather than clearing the view.
+            if (galaxyService.MainComponent != null)
+            {
+                this.mainComponent = galaxyService.MainComponent;
+            }
+            if (galaxyService.SideComponent != null)
+            {
+                this.sideComponent = galaxyService.SideComponent;
+            }
+        }
+
+        /// <summary>
+        /// Unsubscribing here keeps the service from holding this page and calling StateHasChanged
+        /// on a disposed component.
+        /// </summary>
+        public void Dispose()
+        {
+            galaxyService.MainComponentChanged -= OnMainComponentChanged;
+            galaxyService.SideComponentChanged -= OnSideComponentChanged;
+        }
+
+        /// <summary>
+        /// A null MainComponent keeps the previous view but still re-renders.
+        /// </summary>
+        private void OnMainComponentChanged()
+        {
+            if (galaxyService.MainComponent != null)
+            {
+                this.mainComponent = galaxyService.MainComponent;
+            }
+            StateHasChanged();
+        }
+
+        private void OnSideComponentChanged()
+        {
+            if (galaxyService.SideComponent != null)
+            {
+                this.sideComponent = galaxyService.SideComponent;
+            }
+            StateHasChanged();
+        }
+    }
+}
