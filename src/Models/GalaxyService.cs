@@ -84,7 +84,7 @@ namespace BattelstarDistenyUI.Models
             // The stations, factories and wormholes are checked in that order, so the first match
             // wins where boundaries overlap.
             PlayerShip.PositionChanging = false;
-            var spaceStation = Map.Sectors[PlayerShip.Sector].SpaceStationList.FirstOrDefault(s => s.IsInBoundary(PlayerShip.Position));
+            var spaceStation = Map.Sectors[PlayerShip.Sector].SpaceStationList.FirstOrDefault(s => ((ISpaceObject)s).IsInBoundary(PlayerShip.Position));
             if (spaceStation is not null)
             {
                 // A station opens with the same menu id as a factory; UpdateSideComponent reads it
@@ -93,12 +93,12 @@ namespace BattelstarDistenyUI.Models
             }
             else
             {
-                var spaceFactory = Map.Sectors[PlayerShip.Sector].SpaceFactoryList.FirstOrDefault(s => s.IsInBoundary(PlayerShip.Position));
+                var spaceFactory = Map.Sectors[PlayerShip.Sector].SpaceFactoryList.FirstOrDefault(s => ((ISpaceObject)s).IsInBoundary(PlayerShip.Position));
                 if (spaceFactory is not null)
                     UpdateSideComponent(MenuId.SpaceFactoryMenu, spaceFactory);
                 else
                 {
-                    var wormhole = Map.Sectors[PlayerShip.Sector].WormholeList.FirstOrDefault(s => s.IsInBoundary(PlayerShip.Position));
+                    var wormhole = Map.Sectors[PlayerShip.Sector].WormholeList.FirstOrDefault(s => ((ISpaceObject)s).IsInBoundary(PlayerShip.Position));
                     if (wormhole is not null)
                         UpdateSideComponent(MenuId.GalaxyMenu_Wormhole, wormhole);
                     else

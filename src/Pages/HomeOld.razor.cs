@@ -1,6 +1,6 @@
 using BattelstarDistenyUI.Models;
 using BattelstarDistenyUI.Models.Component;
-using BattelstarDistenyUI.Models.Factories.MenuServices;
+using static BattelstarDistenyUI.Models.Factories.MenuServices;
 using BattelstarDistenyUI.Models.SpaceObjects;
 using BattelstarDistenyUI.Pages.Components.SideMenu;
 using Microsoft.AspNetCore.Components;

@@ -1,4 +1,4 @@
-using BattelstarDistenyUI.Models.Factories.MenuServices;
+using static BattelstarDistenyUI.Models.Factories.MenuServices;
 using BattelstarDistenyUI.Models.SpaceObjects;
 using BattelstarDistenyUI.Pages.Components.Mainframe;
 using BattelstarDistenyUI.Pages.Components.SideMenu;

@@ -1,4 +1,4 @@
-using BattelstarDistenyUI.Models.Factories.MenuServices;
+using static BattelstarDistenyUI.Models.Factories.MenuServices;
 
 namespace BattelstarDistenyUI.Models.Component
 {

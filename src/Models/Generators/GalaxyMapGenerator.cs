@@ -3,7 +3,7 @@ using BattelstarDistenyUI.Models.SpaceObjects;
 using static BattelstarDistenyUI.Models.SpaceObjects.GalaxySectorWormhole;
 using System.Drawing;
 using System.Numerics;
-using Item;
+using static BattelstarDistenyUI.Models.Item;
 
 namespace BattelstarDistenyUI.Models.Generators
 {

@@ -1,5 +1,5 @@
 using BattelstarDistenyUI.Models.Factories;
-using BattelstarDistenyUI.Models.Factories.MenuServices;
+using static BattelstarDistenyUI.Models.Factories.MenuServices;
 using BattelstarDistenyUI.Models.Mainframe;
 using System.Drawing;
 using System.Text.Json.Serialization;

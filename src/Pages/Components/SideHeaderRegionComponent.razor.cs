@@ -1,6 +1,6 @@
 using BattelstarDistenyUI.Models;
 using BattelstarDistenyUI.Models.Component;
-using BattelstarDistenyUI.Models.Factories.MenuServices;
+using static BattelstarDistenyUI.Models.Factories.MenuServices;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;

@@ -23,7 +23,7 @@ namespace BattelstarDistenyUI.Pages.Components.Mainframe
         [Inject]
         private GalaxyService galaxyService { get; set; } = default!;
         [Parameter]
-        public required ShipMainframe Mainframe { get; set; }
+        public required Models.Mainframe.ShipMainframe Mainframe { get; set; }
         [Parameter]
         public string DraggedMainframeItemId { get; set; } = string.Empty;
 

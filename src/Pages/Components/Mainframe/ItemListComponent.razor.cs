@@ -28,7 +28,7 @@ public class ItemListComponent: ComponentBase
         [Inject] private IJSRuntime JSRuntime { get; set; }
 
         [Parameter]
-        public required ShipMainframe Mainframe { get; set; }
+        public required Models.Mainframe.ShipMainframe Mainframe { get; set; }
         public string SelectedTabMenuId {get; set; } = "Analysis";
         /// <summary>
         /// Key is the tab id passed to TabClick and to GetMainframeItemByCategory; value is the

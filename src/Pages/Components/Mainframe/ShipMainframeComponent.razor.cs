@@ -1,5 +1,5 @@
 using BattelstarDistenyUI.Models;
-using BattelstarDistenyUI.Models.Factories.MenuServices;
+using static BattelstarDistenyUI.Models.Factories.MenuServices;
 using BattelstarDistenyUI.Pages.Components.Mainframe;
 
 using Microsoft.AspNetCore.Components;

@@ -16,7 +16,7 @@ namespace BattelstarDistenyUI.Pages.Components.Mainframe;
 public class StatusComponent : ComponentBase
 {
     [Parameter]
-    public required ShipMainframe Mainframe { get; set; }
+    public required Models.Mainframe.ShipMainframe Mainframe { get; set; }
     public void TriggerUpdate()
     {
         StateHasChanged();

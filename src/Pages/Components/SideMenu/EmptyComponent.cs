@@ -1,5 +1,5 @@
 using BattelstarDistenyUI.Models;
-using BattelstarDistenyUI.Models.Item;
+using static BattelstarDistenyUI.Models.Item;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 

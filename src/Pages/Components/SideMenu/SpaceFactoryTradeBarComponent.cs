@@ -1,4 +1,3 @@
-using BattelstarDistenyUI.Models.Factories.SystemFactories;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 

@@ -1,6 +1,6 @@
 using BattelstarDistenyUI.Models;
 using BattelstarDistenyUI.Models.Factories;
-using BattelstarDistenyUI.Models.Item;
+using static BattelstarDistenyUI.Models.Item;
 using Microsoft.AspNetCore.Components;
 
 namespace BattelstarDistenyUI.Pages.Components.SideMenu

@@ -92,7 +92,7 @@ namespace BattelstarDistenyUI.Pages.Components.Svg
             // coordinates.
             var svgSectorPosition = await JS.InvokeAsync<ViewBox>("getSvgViewBox", "svgCanvas");
             var positionRectangle = await JS.InvokeAsync<BoundingClientRect>("getBoundingBox", "svgCanvas");
-            var targetPoint = JavaScriptObjects.Helper.GetSvgLocation(svgSectorPosition, positionRectangle, (int)e.ClientX, (int)e.ClientY);
+            var targetPoint = Models.JavaScriptObjects.Helper.GetSvgLocation(svgSectorPosition, positionRectangle, (int)e.ClientX, (int)e.ClientY);
 
             // Must run before MoveShip so the Position and LastPosition sent below hold the new
             // target and the start point.
