@@ -35,10 +35,9 @@ namespace BattelstarDistenyUI.Models.SpaceObjects
             Position = new PointF(x, y);
             // Euclidean distance, for example from (0,0) to (30,40) is 50.
             TravelDistance = Math.Sqrt(Math.Pow(LastPosition.X - Position.X, 2) + Math.Pow(LastPosition.Y - Position.Y, 2));
-            // Seconds are rounded to a whole number before scaling, so distance 50 at speed 20
-            // gives 2.5 rounded to 2, then 2000 ms; Speed 0 makes the division infinite and
-            // Convert throws.
-            TimeToArriveInMilliSeconds = Convert.ToInt32(TravelDistance / Speed) * 1000;
+            // The time follows from distance and speed, to the whole millisecond: distance 50 at
+            // speed 20 gives 2500 ms; Speed 0 makes the division infinite and Convert throws.
+            TimeToArriveInMilliSeconds = Math.Round(TravelDistance / Speed * 1000);
 
             OnPositionStartChange?.Invoke(this, EventArgs.Empty);
             Task.Delay(Convert.ToInt32(TimeToArriveInMilliSeconds)).ContinueWith((_) =>
