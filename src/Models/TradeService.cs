@@ -51,13 +51,6 @@ namespace BattelstarDistenyUI.Models
         // Validate the trade and returns false if trade cant be executed, also update the ValidationReason to explain why it can't be executed
         public bool ValidateTrade()
         {
-            // Both buy and sell need to be more than zero to validate
-            if (ItemQty <= 0)
-            {
-                ValidationReason = "Selected Qty must be larger than zero.";
-                return false;
-            }
-
             //Validate buy actions
             if (action == TradeService.ActionType.Buy)
             {
@@ -66,9 +59,9 @@ namespace BattelstarDistenyUI.Models
                 ItemPrice = itemGenerator.GetPrice(itemId, station.OutputContainers[itemId]);
                 ItemMaxQtyAvailable = station.OutputContainers[itemId].Quantity;
                 ItemMaxQtyReceive = ship.Container.AvailableCapacity;
-                // Convert.ToInt32 rounds to nearest, so with 1000 money at price 300 this gives 3,
-                // although 3 cost 900; at 2.5 it rounds to even.
-                ItemMaxQtyAffordable = Convert.ToInt32(ship.MoneyAmount / ItemPrice);
+                // The whole number of units the money covers: with 1000 money at price 300 this
+                // gives 3.
+                ItemMaxQtyAffordable = (int)Math.Floor(ship.MoneyAmount / ItemPrice);
                 // The overall cap is the smallest of stock, space and money, for example min(500,
                 // 2000, 50) = 50.
                 ItemMaxQty = Math.Min(Math.Min(ItemMaxQtyAvailable, ItemMaxQtyReceive), ItemMaxQtyAffordable);
@@ -105,7 +98,7 @@ namespace BattelstarDistenyUI.Models
                 ItemPrice = itemGenerator.GetPrice(itemId, station.InputContainers[itemId]);
                 ItemMaxQtyAvailable = ship.Container.ItemQty(itemId);
                 ItemMaxQtyReceive = station.InputContainers[itemId].MaxQuantity - station.InputContainers[itemId].Quantity;
-                ItemMaxQtyAffordable = Convert.ToInt32(station.MoneyAmount / ItemPrice);
+                ItemMaxQtyAffordable = (int)Math.Floor(station.MoneyAmount / ItemPrice);
                 ItemMaxQty = Math.Min(Math.Min(ItemMaxQtyAvailable, ItemMaxQtyReceive), ItemMaxQtyAffordable);
 
                 if (ItemQty > ItemMaxQtyAvailable)
@@ -130,6 +123,14 @@ namespace BattelstarDistenyUI.Models
 
             }
 
+            // Both buy and sell need to be more than zero to validate; the price and limits above
+            // are known either way.
+            if (ItemQty <= 0)
+            {
+                ValidationReason = "Selected Qty must be larger than zero.";
+                return false;
+            }
+
             return true;
 
 
@@ -142,23 +143,26 @@ namespace BattelstarDistenyUI.Models
                 return false;
 
 
+            // The price is taken before the stock changes, since the station's change re-validates
+            // at the new stock level.
+            var totalPrice = TotalPrice;
             if (action == ActionType.Buy)
             {
                 // Items are moved before money, so if AddItem throws, no money has changed hands
                 // yet.
                 ship.Container.AddItem(itemId, ItemQty);
-                station.OutputContainers[itemId].Remove(ItemQty);
-                ship.MoneyAmount -= TotalPrice;
-                station.MoneyAmount += TotalPrice;
+                // Through the factory, so a buy that makes room in a full output lets it produce
+                // again.
+                station.RemoveItem(itemId, ItemQty);
+                ship.MoneyAmount -= totalPrice;
+                station.MoneyAmount += totalPrice;
             }
             else
             {
                 ship.Container.RemoveItem(itemId, ItemQty);
-                // The container is changed directly rather than through SpaceFactory.AddItem, so
-                // no production start is triggered by a sale.
-                station.InputContainers[itemId].Add(ItemQty);
-                ship.MoneyAmount += TotalPrice;
-                station.MoneyAmount -= TotalPrice;
+                station.AddItem(itemId, ItemQty);
+                ship.MoneyAmount += totalPrice;
+                station.MoneyAmount -= totalPrice;
             }
 
             TradeExecuted?.Invoke();

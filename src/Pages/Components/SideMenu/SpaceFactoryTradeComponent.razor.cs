@@ -73,6 +73,8 @@ namespace BattelstarDistenyUI.Pages.Components.SideMenu {
         /// </summary>
         private void UpdateRangeValue(string value) {
             tradeService.ItemQty = Convert.ToInt32(value);
+            // The reason shown above the buttons is drawn before they validate again.
+            tradeService.ValidateTrade();
         }
 
         /// <summary>
