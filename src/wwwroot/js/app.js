@@ -18,7 +18,14 @@ window.getSvgViewBox = (id) => {
 };
 
 window.getBoundingBox = (id) => {
-    const rect = document.getElementById(id).getBoundingClientRect();
+    const element = document.getElementById(id);
+    if (element instanceof SVGSVGElement && element.ownerSVGElement) {
+        // A nested svg's client rect bounds what it draws, gates past its edges included: its
+        // viewport on screen is taken instead.
+        const box = element.viewBox.baseVal, m = element.getScreenCTM();
+        return { x: m.e + m.a * box.x, y: m.f + m.d * box.y, width: m.a * box.width, height: m.d * box.height };
+    }
+    const rect = element.getBoundingClientRect();
     return { x: rect.x, y: rect.y, width: rect.width, height: rect.height };
 };
 
