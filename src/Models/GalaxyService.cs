@@ -107,7 +107,16 @@ namespace BattelstarDistenyUI.Models
             }
         }
 
-        public void ReadyToMoveToSector() => OnMoveToSector?.Invoke();
+        /// <summary>
+        /// The sector the ship entered joins the game as the start sector does: its factories'
+        /// events reach the panels and they start producing.
+        /// </summary>
+        public void ReadyToMoveToSector()
+        {
+            SetFactoryEvents();
+            TryToStartProduction();
+            OnMoveToSector?.Invoke();
+        }
 
         private void OnSpaceFactoryItemAmountChangedHandler(object? sender, EventArgs e)
         {
@@ -271,10 +280,12 @@ namespace BattelstarDistenyUI.Models
 
         private void SetFactoryEvents()
         {
-            // Only the current sector's factories are subscribed; after moving to another sector
-            // this must run again for its factories to raise events.
+            // The current sector's factories are subscribed, each once however often the ship
+            // comes back.
             Map.Sectors[PlayerShip.Sector].SpaceFactoryList.ForEach(f =>
             {
+                f.OnItemAmountChanged -= OnSpaceFactoryItemAmountChangedHandler;
+                f.OnProductionStatusChanged -= OnSpaceFactoryProductionStatusChangedHandler;
                 f.OnItemAmountChanged += OnSpaceFactoryItemAmountChangedHandler;
                 f.OnProductionStatusChanged += OnSpaceFactoryProductionStatusChangedHandler;
             });

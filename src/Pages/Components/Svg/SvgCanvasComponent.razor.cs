@@ -131,7 +131,8 @@ namespace BattelstarDistenyUI.Pages.Components.Svg
         }
         #endregion
 
-        public void ForceUpdate() => StateHasChanged();
+        // The factories and the wormhole panel raise these events from their own continuations.
+        public void ForceUpdate() => InvokeAsync(StateHasChanged);
 
 
     }
