@@ -124,6 +124,19 @@ namespace BattelstarDistenyUI.Pages.Components.Svg
             galaxyService.TryToStartProduction();
         }
 
+        /// <summary>
+        /// A map made anew, as the Home tab makes it, draws the ship where it is rather than where
+        /// the markup starts it.
+        /// </summary>
+        protected override async Task OnAfterRenderAsync(bool firstRender)
+        {
+            if (firstRender)
+            {
+                var ship = galaxyService.PlayerShip;
+                await JS.InvokeVoidAsync("MoveShip", ship.Id, ship.Dimensions.Width, ship.Dimensions.Height, ship.Position.X, ship.Position.Y, ship.LastPosition.X, ship.LastPosition.Y, 0);
+            }
+        }
+
         public void Dispose()
         {
             galaxyService.OnSpaceFactoryProductionStatusChanged -= ForceUpdate;
