@@ -44,9 +44,8 @@ namespace BattelstarDistenyUI.Pages.Components.Mainframe
             var itemLocation = new PointF(clientX - (dimensions?.Width ?? 0) / 2, clientY - (dimensions?.Height ?? 0) / 2);
             var newLocation = MainframeItem.GetGridPosition(itemLocation.X, itemLocation.Y);
             var newFrame = new RectangleF(newLocation, mainframeItem.Item.Dimensions!.Value);
-            // Overlap is checked against every item, including the dragged one at its current
-            // spot, so a move that overlaps its own old frame is rejected.
-            if(Mainframe.Items.Any(r => r.Region.IntersectsWith(newFrame)))
+            // Overlap is checked against every other item; the dragged one is no obstacle to itself.
+            if(Mainframe.Items.Any(r => r != mainframeItem && r.Region.IntersectsWith(newFrame)))
             {
                 return false;
             }

@@ -29,6 +29,7 @@ public class StatusComponent : ComponentBase
     int blockWidth => (400-(2*blockMargin));
     int blockHeight = 60;
     int blockOffsetY = 40;
+    int progressBarTicks = 30;
     [Inject] private GalaxyService galaxyService { get; set; }
 
     protected override void BuildRenderTree(RenderTreeBuilder builder)
@@ -144,9 +145,9 @@ public class StatusComponent : ComponentBase
             builder.OpenComponent<ProgressBarComponent>(77);
             // The bar begins at x = 100 and is 264 wide, with half the row's height: 30.
             builder.AddComponentParameter(78, "Region", new RectangleF(100f, 26f, blockWidth - 120, blockHeight / 2));
-            // The cast truncates the percentage, and that count sets how many cells are lit. With
-            // the default 30 ticks, any value of 30 or more fills the whole bar.
-            builder.AddComponentParameter(79, "Progress", (int)entry.stat.Percentage);
+            // The bar lights the share of its cells that the percentage gives: 50 % of 30 is 15.
+            builder.AddComponentParameter(79, "Progress", (int)(entry.stat.Percentage * progressBarTicks / 100));
+            builder.AddComponentParameter(80, "Ticks", (float)progressBarTicks);
             builder.CloseComponent();
 
             builder.CloseElement();
