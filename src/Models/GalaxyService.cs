@@ -228,9 +228,24 @@ namespace BattelstarDistenyUI.Models
                 case MenuId.Tab_Setting_Load_Slot_06:
                     var loadSlot = GameStore.MenuToSlot(menuId);
                     // This replaces PlayerShip and Map before the message is set; handlers on the
-                    // old ship and factories stay attached to the old objects.
-                    await LoadGameAsync(loadSlot);
+                    // old ship and factories stay attached to the old objects. An empty slot
+                    // loads nothing and says so, and the game runs on.
+                    try
+                    {
+                        await LoadGameAsync(loadSlot);
+                    }
+                    catch (Exception e)
+                    {
+                        SideComponent = ComponentMetadata.CreateEmpty(e.Message);
+                        break;
+                    }
+                    MainComponent = ComponentMetadata.CreateSvgComponent();
                     SideComponent = ComponentMetadata.CreateEmpty("Game Loaded from " + loadSlot.ToString().Replace("_", " "));
+                    break;
+                case MenuId.Tab_Setting_New:
+                    // The page starts again, and with it a new game; without the "#" that the panels'
+                    // links leave, which would only scroll.
+                    navigationManager.NavigateTo(new Uri(navigationManager.Uri).GetLeftPart(UriPartial.Path), forceLoad: true);
                     break;
                 case MenuId.Tab_GameSetting:
                     SideComponent = ComponentMetadata.CreateGameSetting(menuId);
@@ -273,9 +288,12 @@ namespace BattelstarDistenyUI.Models
                     PlayerShip.LastPosition.X,
                     PlayerShip.LastPosition.Y,
                     0);
+            await jsRuntime.InvokeVoidAsync("UnDockShip", PlayerShip.Id, 0);
 
             // Factory events are hooked only for the current sector, matching SetFactoryEvents.
             SetFactoryEvents();
+            TryToStartProduction();
+            OnLoadGameEvent?.Invoke();
         }
 
         private void SetFactoryEvents()

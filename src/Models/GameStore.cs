@@ -44,54 +44,57 @@ namespace BattelstarDistenyUI.Models
             this.galaxyService = galaxyService;
         }
 
-        private string GetStoreKey(Slot slot, SectorListName name)
+        private string GetStoreKey(Slot slot, GalaxySectorName sector, string name)
         {
-            return GetStoreKey(slot, name.ToString());
+            // Each sector's own lists, for example "Slot_01-Bokan-SpaceFactoryList".
+            return GetStoreKey(slot, $"{sector}-{name}");
         }
 
         private string GetStoreKey(Slot slot, string name)
         {
-            // Keys look like "Slot_01-PlayerShip"; the sector name is not part of the key.
+            // Keys look like "Slot_01-PlayerShip".
             return $"{slot}-{name}";
         }
 
-        private async Task<List<T>> GetStoreItem<T>(Slot slot, SectorListName name)
+        private async Task<List<T>?> GetStoreItem<T>(Slot slot, GalaxySectorName sector, SectorListName name)
         {
-            var json = await jsRuntime.InvokeAsync<string>("localStorage.getItem", GetStoreKey(slot, name));
-            // Throws ArgumentNullException when the key is absent, since getItem then returns
-            // null.
-            return JsonSerializer.Deserialize<List<T>>(json);
+            var json = await jsRuntime.InvokeAsync<string?>("localStorage.getItem", GetStoreKey(slot, sector, name.ToString()));
+            // getItem gives null for a key that was never stored, and so does this.
+            return json is null ? null : JsonSerializer.Deserialize<List<T>>(json);
         }
 
         private async Task SaveGalaxyMapAsync(Slot slot, GalaxyMap map)
         {
-            // The keys do not include the sector, so each sector overwrites the last and only the
-            // final sector's lists remain in the slot.
-            foreach (var sector in map.Sectors.Values)
+            // Each sector's lists and background go under keys of their own.
+            foreach (var (name, sector) in map.Sectors)
             {
-                await jsRuntime.InvokeVoidAsync("localStorage.setItem", GetStoreKey(slot, SectorListName.SpaceStationList), JsonSerializer.Serialize(sector.SpaceStationList));
-                await jsRuntime.InvokeVoidAsync("localStorage.setItem", GetStoreKey(slot, SectorListName.SpaceFactoryList), JsonSerializer.Serialize(sector.SpaceFactoryList));
-                await jsRuntime.InvokeVoidAsync("localStorage.setItem", GetStoreKey(slot, SectorListName.PlanetList), JsonSerializer.Serialize(sector.PlanetList));
-                await jsRuntime.InvokeVoidAsync("localStorage.setItem", GetStoreKey(slot, SectorListName.WormholeList), JsonSerializer.Serialize(sector.WormholeList));
+                await jsRuntime.InvokeVoidAsync("localStorage.setItem", GetStoreKey(slot, name, nameof(SectorListName.SpaceStationList)), JsonSerializer.Serialize(sector.SpaceStationList));
+                await jsRuntime.InvokeVoidAsync("localStorage.setItem", GetStoreKey(slot, name, nameof(SectorListName.SpaceFactoryList)), JsonSerializer.Serialize(sector.SpaceFactoryList));
+                await jsRuntime.InvokeVoidAsync("localStorage.setItem", GetStoreKey(slot, name, nameof(SectorListName.PlanetList)), JsonSerializer.Serialize(sector.PlanetList));
+                await jsRuntime.InvokeVoidAsync("localStorage.setItem", GetStoreKey(slot, name, nameof(SectorListName.WormholeList)), JsonSerializer.Serialize(sector.WormholeList));
+                await jsRuntime.InvokeVoidAsync("localStorage.setItem", GetStoreKey(slot, name, nameof(sector.Template)), sector.Template);
             }
         }
 
-        public async Task<GalaxySector> LoadGalaxySectorAsync(Slot slot)
+        public async Task<GalaxySector> LoadGalaxySectorAsync(Slot slot, GalaxySectorName name)
         {
-            return new GalaxySector()
+            var sector = new GalaxySector()
             {
-                SpaceStationList = await GetStoreItem<SpaceStation>(slot, SectorListName.SpaceStationList) ?? new List<SpaceStation>(),
-                SpaceFactoryList = await GetStoreItem<SpaceFactory>(slot, SectorListName.SpaceFactoryList) ?? new List<SpaceFactory>(),
-                PlanetList = await GetStoreItem<GalaxySectorPlanet>(slot, SectorListName.PlanetList) ?? new List<GalaxySectorPlanet>(),
-                WormholeList = await GetStoreItem<GalaxySectorWormhole>(slot, SectorListName.WormholeList) ?? new List<GalaxySectorWormhole>()
+                Name = name,
+                SpaceStationList = await GetStoreItem<SpaceStation>(slot, name, SectorListName.SpaceStationList) ?? new List<SpaceStation>(),
+                SpaceFactoryList = await GetStoreItem<SpaceFactory>(slot, name, SectorListName.SpaceFactoryList) ?? new List<SpaceFactory>(),
+                PlanetList = await GetStoreItem<GalaxySectorPlanet>(slot, name, SectorListName.PlanetList) ?? new List<GalaxySectorPlanet>(),
+                WormholeList = await GetStoreItem<GalaxySectorWormhole>(slot, name, SectorListName.WormholeList) ?? new List<GalaxySectorWormhole>()
             };
+            sector.Template = await jsRuntime.InvokeAsync<string?>("localStorage.getItem", GetStoreKey(slot, name, nameof(sector.Template))) ?? sector.Template;
+            return sector;
         }
 
         private async Task<GalaxyMap> LoadGalaxyMapAsync(Slot slot)
         {
-            var map = new GalaxyMap();
+            var map = new GalaxyMap() { Sectors = new Dictionary<GalaxySectorName, GalaxySector>() };
             foreach (var item in Enum.GetValues<GalaxySectorName>())
-                map.Sectors[item] = await LoadGalaxySectorAsync(slot);
+                map.Sectors[item] = await LoadGalaxySectorAsync(slot, item);
 
             return map;
         }
@@ -113,9 +116,10 @@ namespace BattelstarDistenyUI.Models
         public async Task LoadGameAsync(Slot slot)
         {
 
-            var playerShipJson = await jsRuntime.InvokeAsync<string>("localStorage.getItem", GetStoreKey(slot, "PlayerShip"));
-            // Deserialize throws on null JSON, so loading an empty slot fails before this null
-            // check.
+            var playerShipJson = await jsRuntime.InvokeAsync<string?>("localStorage.getItem", GetStoreKey(slot, "PlayerShip"));
+            // An empty slot holds no ship: nothing is loaded and the running game stays.
+            if (playerShipJson is null)
+                throw new InvalidOperationException(slot.ToString().Replace("_", " ") + " is empty");
             galaxyService.PlayerShip = JsonSerializer.Deserialize<SpaceShip>(playerShipJson) ?? throw new Exception("Can't load player ship info, please contact the administrator");
 
 

@@ -1,6 +1,7 @@
 using BattelstarDistenyUI.Models.Factories;
 using BattelstarDistenyUI.Pages.Components.Mainframe;
 using System.Drawing;
+using System.Text.Json.Serialization;
 
 namespace BattelstarDistenyUI.Models.Mainframe
 {
@@ -62,6 +63,10 @@ namespace BattelstarDistenyUI.Models.Mainframe
         public (MainframeItemProperty, UnitValue) MainProperty => (MainframeType, Item.Properties[MainframeType]);
 
 
+        /// <summary>
+        /// The rendered part on the page, not a part of the saved game.
+        /// </summary>
+        [JsonIgnore]
         public MainframeItemComponent? UIComponent { get; set; }
         public bool IsSelected
         {

@@ -1,4 +1,5 @@
 using System.Collections.Concurrent;
+using System.Text.Json.Serialization;
 using System.Threading.Tasks;
 
 namespace BattelstarDistenyUI.Models.SpaceObjects
@@ -45,6 +46,10 @@ namespace BattelstarDistenyUI.Models.SpaceObjects
         /// </summary>
         private const double InitialMoneyAmount = 1073741823;
 
+        /// <summary>
+        /// Not saved: a loaded factory starts producing again wherever it can.
+        /// </summary>
+        [JsonIgnore]
         public bool IsProducing
         {
             get => isProducing;

@@ -45,6 +45,11 @@ namespace BattelstarDistenyUI.Models.SpaceObjects
                 OnPositionChanged?.Invoke(this, EventArgs.Empty);
             });
         }
+        /// <summary>
+        /// Not saved, since it would load as a copy of the station: a loaded ship is undocked and
+        /// flies on.
+        /// </summary>
+        [JsonIgnore]
         public SpaceStation? DockedAt { get; set; }
         public ShipContainer Container { get; set; }
         [JsonIgnore]

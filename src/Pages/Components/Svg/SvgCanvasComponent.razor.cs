@@ -119,6 +119,7 @@ namespace BattelstarDistenyUI.Pages.Components.Svg
         {
             galaxyService.OnSpaceFactoryProductionStatusChanged += ForceUpdate;
             galaxyService.OnMoveToSector += ForceUpdate;
+            galaxyService.OnLoadGameEvent += ForceUpdate;
             // Runs after subscribing, so a production status change raised by this call re-renders
             // the map.
             galaxyService.TryToStartProduction();
@@ -141,6 +142,7 @@ namespace BattelstarDistenyUI.Pages.Components.Svg
         {
             galaxyService.OnSpaceFactoryProductionStatusChanged -= ForceUpdate;
             galaxyService.OnMoveToSector -= ForceUpdate;
+            galaxyService.OnLoadGameEvent -= ForceUpdate;
         }
         #endregion
 
