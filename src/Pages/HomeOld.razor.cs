@@ -2,6 +2,7 @@ using BattelstarDistenyUI.Models;
 using BattelstarDistenyUI.Models.Component;
 using static BattelstarDistenyUI.Models.Factories.MenuServices;
 using BattelstarDistenyUI.Models.SpaceObjects;
+using BattelstarDistenyUI.Pages.Components;
 using BattelstarDistenyUI.Pages.Components.SideMenu;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
@@ -45,10 +46,20 @@ namespace BattelstarDistenyUI.Pages
                 // Sequence numbers must stay fixed per call site; renumbering or reusing them
                 // changes how Blazor diffs the tree.
                 builder.AddMarkupContent(6, "\r\n            ");
+                // SVG side panels are drawn in an svg of the side content's size, as on "/"; the
+                // HTML ones as they are.
+                var sideIsSvg = !Home.HtmlSidePanels.Contains(sideComponent.Type);
+                if (sideIsSvg)
+                {
+                    builder.OpenElement(22, "svg");
+                    builder.AddAttribute(23, "viewBox", $"0 0 {galaxyService.Layout.SideContentRegion.Width} {galaxyService.Layout.SideContentRegion.Height}");
+                }
                 builder.OpenComponent<DynamicComponent>(7);
                 builder.AddComponentParameter(8, "Type", sideComponent.Type);
                 builder.AddComponentParameter(9, "Parameters", sideComponent.Parameters);
                 builder.CloseComponent();
+                if (sideIsSvg)
+                    builder.CloseElement();
             }
             builder.CloseElement();
             builder.AddMarkupContent(10, "\r\n    ");
@@ -61,10 +72,19 @@ namespace BattelstarDistenyUI.Pages
             builder.AddAttribute(14, "Title", "Battlestar Destiny");
             builder.CloseElement();
             builder.AddMarkupContent(15, "\r\n        ");
+            // The map, or a board, in the same svgCanvas as on "/", which SvgCanvasComponent needs.
+            builder.OpenElement(24, "svg");
+            builder.AddAttribute(25, "id", "svgCanvas");
+            builder.AddAttribute(26, "viewBox", "0 0 1600 1000");
+            builder.AddAttribute(27, "preserveAspectRatio", "none");
+            builder.AddAttribute(28, "style", "display:block;width:100%;height:90vh");
+            builder.OpenComponent<SvgDefinitions>(29);
+            builder.CloseComponent();
             builder.OpenComponent<DynamicComponent>(16);
             builder.AddComponentParameter(17, "Type", mainComponent.Type);
             builder.AddComponentParameter(18, "Parameters", mainComponent.Parameters);
             builder.CloseComponent();
+            builder.CloseElement();
             builder.AddMarkupContent(19, "\r\n        ");
             builder.OpenElement(20, "FooterComponent");
             builder.AddAttribute(21, "Footer", "MeldaNo Consulting Inc. 2025");

@@ -39,6 +39,8 @@ public class SideMenuTabsComponent: ComponentBase
             __builder.AddAttribute(6, "data-bs-toggle", "tooltip");
             __builder.AddAttribute(7, "data-bs-placement", "bottom");
             __builder.AddAttribute(8, "data-bs-title", "Tooltip on bottom");
+            // The "#" resolves against the base address "/", so following it would leave "/2".
+            __builder.AddEventPreventDefaultAttribute(12, "onclick", true);
             __builder.OpenElement(9, "span");
             __builder.AddAttribute(10, "class", "material-symbols-outlined");
             // The Icon text is wrapped in MarkupString, so it is written as raw markup inside the

@@ -289,6 +289,8 @@ namespace BattelstarDistenyUI.Pages.Components.SideMenu
                 __builder.AddAttribute(184, "href", "#");
                 __builder.AddAttribute(185, "class", "menu-item ");
                 __builder.AddAttribute(186, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => MenuClicked(backMenu)));
+                // The "#" resolves against the base address "/", so following it would leave "/2".
+                __builder.AddEventPreventDefaultAttribute(228, "onclick", true);
                 __builder.AddContent(187, backMenu.Title);
                 __builder.CloseElement();
                 __builder.CloseElement();
