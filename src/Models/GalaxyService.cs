@@ -243,9 +243,8 @@ namespace BattelstarDistenyUI.Models
                     SideComponent = ComponentMetadata.CreateEmpty("Game Loaded from " + loadSlot.ToString().Replace("_", " "));
                     break;
                 case MenuId.Tab_Setting_New:
-                    // The page starts again, and with it a new game; without the "#" that the panels'
-                    // links leave, which would only scroll.
-                    navigationManager.NavigateTo(new Uri(navigationManager.Uri).GetLeftPart(UriPartial.Path), forceLoad: true);
+                    // The page starts again, and with it a new game.
+                    navigationManager.NavigateTo(navigationManager.Uri, forceLoad: true);
                     break;
                 case MenuId.Tab_GameSetting:
                     SideComponent = ComponentMetadata.CreateGameSetting(menuId);
