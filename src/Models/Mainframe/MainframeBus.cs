@@ -30,16 +30,17 @@ namespace BattelstarDistenyUI.Models.Mainframe
             var points = BusLines[lineId];
             var pathData = new List<string>();
             // Move to first point
-            pathData.Add($"M {points.FirstOrDefault().X},{points.FirstOrDefault().Y}");
+            pathData.Add(FormattableString.Invariant($"M {points.FirstOrDefault().X},{points.FirstOrDefault().Y}"));
 
             var offset = -0.8f;
             // Add other points as line segments
             for (int i = 1; i < points.Count; i++)
             {
                 // Points after the first are moved alternately by +0.8 and -0.8 on both axes, so
-                // segments that lie together do not overlap exactly.
+                // segments that lie together do not overlap exactly. Path data takes a dot for
+                // decimals, whatever the culture.
                 offset *= -1;
-                pathData.Add($"L {points[i].X + offset},{points[i].Y + offset}");
+                pathData.Add(FormattableString.Invariant($"L {points[i].X + offset},{points[i].Y + offset}"));
             }
 
             return string.Join(" ", pathData);

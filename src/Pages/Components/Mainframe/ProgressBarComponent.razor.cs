@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Globalization;
 
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
@@ -38,7 +39,7 @@ public class ProgressBarComponent: ComponentBase
         builder.CloseElement();
 
         // Progress is a tick count, not a percentage; any value at or above Ticks fills every
-        // cell.
+        // cell. The cells' fractional lengths take a dot for decimals, whatever the culture.
         for (int tick = 0; tick < Ticks; tick++)
         {
             float x = tickGap + tick * tickWidth;
@@ -47,20 +48,20 @@ public class ProgressBarComponent: ComponentBase
             if (tick < Progress)
             {
                 builder.OpenElement(6, "rect");
-                builder.AddAttribute(7, "x", x);
-                builder.AddAttribute(8, "y", tickGap);
-                builder.AddAttribute(9, "width", tickWidth - tickGap);
-                builder.AddAttribute(10, "height", height);
+                builder.AddAttribute(7, "x", x.ToString(CultureInfo.InvariantCulture));
+                builder.AddAttribute(8, "y", tickGap.ToString(CultureInfo.InvariantCulture));
+                builder.AddAttribute(9, "width", (tickWidth - tickGap).ToString(CultureInfo.InvariantCulture));
+                builder.AddAttribute(10, "height", height.ToString(CultureInfo.InvariantCulture));
                 builder.AddAttribute(11, "style", "fill:url(#ProgressBarGradient);filter:url(#ProgressBarFilter);");
                 builder.CloseElement();
             }
             else
             {
                 builder.OpenElement(12, "rect");
-                builder.AddAttribute(13, "x", x);
-                builder.AddAttribute(14, "y", tickGap);
-                builder.AddAttribute(15, "width", tickWidth - tickGap);
-                builder.AddAttribute(16, "height", height);
+                builder.AddAttribute(13, "x", x.ToString(CultureInfo.InvariantCulture));
+                builder.AddAttribute(14, "y", tickGap.ToString(CultureInfo.InvariantCulture));
+                builder.AddAttribute(15, "width", (tickWidth - tickGap).ToString(CultureInfo.InvariantCulture));
+                builder.AddAttribute(16, "height", height.ToString(CultureInfo.InvariantCulture));
                 builder.AddAttribute(17, "style", "fill:black;stroke-width:1;stroke:aqua");
                 builder.CloseElement();
             }

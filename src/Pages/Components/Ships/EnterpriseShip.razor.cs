@@ -2,6 +2,7 @@ using BattelstarDistenyUI.Models;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Web;
 using Microsoft.JSInterop;
+using System.Globalization;
 using System.Threading.Tasks;
 
 namespace BattelstarDistenyUI.Pages.Components.Ships
@@ -19,6 +20,11 @@ namespace BattelstarDistenyUI.Pages.Components.Ships
         /// </summary>
         private double hw => w / 2;
         private double hh => h / 2;
+
+        /// <summary>
+        /// SVG lengths take a dot for decimals, whatever the culture.
+        /// </summary>
+        private static string Svg(double value) => value.ToString(CultureInfo.InvariantCulture);
 
         [Inject]
         private GalaxyService galaxyService { get; set; }

@@ -23,14 +23,15 @@ public class SpaceFactoryTradeBarComponent: ComponentBase
         __builder.AddAttribute(5, "role", "progressbar");
         // Widths are percentages of the 100px bar, so Total plus Component2 should stay within
         // 100. With Total=60 and Component2=30, 10px of the darkcyan background stays visible.
-        __builder.AddAttribute(6, "style", $"width: {AnalysisContainerPercent.Total}%; background-color:darkslateblue !important;");
+        // CSS takes a dot for decimals, whatever the culture.
+        __builder.AddAttribute(6, "style", FormattableString.Invariant($"width: {AnalysisContainerPercent.Total}%; background-color:darkslateblue !important;"));
         __builder.CloseElement();
         __builder.AddMarkupContent(7, "\r\n    ");
 
         __builder.OpenElement(8, "div");
         __builder.AddAttribute(9, "class", "progress-bar");
         __builder.AddAttribute(10, "role", "progressbar");
-        __builder.AddAttribute(11, "style", $"width: {AnalysisContainerPercent.Component2}%; background-color:darkmagenta !important;");
+        __builder.AddAttribute(11, "style", FormattableString.Invariant($"width: {AnalysisContainerPercent.Component2}%; background-color:darkmagenta !important;"));
         __builder.CloseElement();
 
         __builder.CloseElement();
