@@ -66,10 +66,13 @@ namespace BattelstarDistenyUI.Pages
 
             builder.OpenElement(11, "div");
             builder.AddAttribute(12, "class", "col main-content");
-            // Opened as a plain element, not a component, so the browser receives a literal
-            // HeaderComponent tag.
-            builder.OpenElement(13, "HeaderComponent");
-            builder.AddAttribute(14, "Title", "Battlestar Destiny");
+            // The header and footer of "/", each in an svg of its own size.
+            builder.OpenElement(13, "svg");
+            builder.AddAttribute(30, "viewBox", $"0 0 {galaxyService.Layout.MainHeaderRegion.Width} {galaxyService.Layout.MainHeaderRegion.Height}");
+            builder.OpenComponent<MainHeaderRegionComponent>(31);
+            builder.AddComponentParameter(32, "Region", new Rectangle(Point.Empty, galaxyService.Layout.MainHeaderRegion.Size));
+            builder.AddComponentParameter(14, "Title", "Battlestar Destiny");
+            builder.CloseComponent();
             builder.CloseElement();
             builder.AddMarkupContent(15, "\r\n        ");
             // The map, or a board, in the same svgCanvas as on "/", which SvgCanvasComponent needs.
@@ -86,8 +89,12 @@ namespace BattelstarDistenyUI.Pages
             builder.CloseComponent();
             builder.CloseElement();
             builder.AddMarkupContent(19, "\r\n        ");
-            builder.OpenElement(20, "FooterComponent");
-            builder.AddAttribute(21, "Footer", "MeldaNo Consulting Inc. 2025");
+            builder.OpenElement(20, "svg");
+            builder.AddAttribute(33, "viewBox", $"0 0 {galaxyService.Layout.MainFooterRegion.Width} {galaxyService.Layout.MainFooterRegion.Height}");
+            builder.OpenComponent<MainFooterRegionComponent>(34);
+            builder.AddComponentParameter(35, "Region", new Rectangle(Point.Empty, galaxyService.Layout.MainFooterRegion.Size));
+            builder.AddComponentParameter(21, "Title", "MeldaNo Consulting Inc. 2025");
+            builder.CloseComponent();
             builder.CloseElement();
             builder.CloseElement();
 

@@ -1,8 +1,10 @@
 using System.Drawing;
 using System.Net;
 using BattelstarDistenyUI.Models;
+using BattelstarDistenyUI.Pages;
 using BattelstarDistenyUI.Pages.Components.SideMenu;
 using Bunit;
+using Microsoft.Extensions.DependencyInjection;
 
 namespace BattelstarDistenyUI.Tests;
 
@@ -25,6 +27,17 @@ public class OtherTabsTests : GameTestContext
         Assert.Equal("images/icons/check_box_outline_blank.svg", settings.FindAll("img")[0].GetAttribute("href"));
         Assert.Equal("images/icons/volume_off.svg", settings.FindAll("img")[1].GetAttribute("href"));
         Assert.True(Game.Settings.SideMenuOnLeft);
+    }
+
+    [Fact]
+    public void TheOldLayoutDrawsItsHeaderAndFooter()
+    {
+        Services.AddSingleton(new SymbolService(new HttpClient()));
+
+        var page = Render<Home_old>();
+
+        Assert.Equal("Battlestar Destiny", page.Find("#main-header text").TextContent);
+        Assert.Equal("MeldaNo Consulting Inc. 2025", page.Find("#main-footer text").TextContent);
     }
 
     /// <summary>
