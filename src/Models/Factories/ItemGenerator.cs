@@ -136,20 +136,20 @@ namespace BattelstarDistenyUI.Models.Factories
                     },
                     {
                         Item.ItemId.Water,
-                        new Item(Item.ItemId.Water, Item.ItemCategory.Weapon)
+                        new Item(Item.ItemId.Water, Item.ItemCategory.Basic)
                         {
                             Description = "Water.",
-                            Image = "images/items/missilelauncher.png",
+                            Image = "images/items/water.png",
                             MinPrice = UnitValue.CreateMoneyUnitValue(20),
                             MaxPrice = UnitValue.CreateMoneyUnitValue(40)
                         }
                     },
                     {
                         Item.ItemId.Energy_Cells,
-                        new Item(Item.ItemId.Energy_Cells, Item.ItemCategory.Weapon)
+                        new Item(Item.ItemId.Energy_Cells, Item.ItemCategory.Basic)
                         {
                             Description = "Energy_Cells.",
-                            Image = "images/items/missilelauncher.png",
+                            Image = "images/items/energycells.png",
                             MinPrice = UnitValue.CreateMoneyUnitValue(40),
                             MaxPrice = UnitValue.CreateMoneyUnitValue(120)
                         }
