@@ -44,8 +44,8 @@ public class TradeTests
         Assert.True(trade.ExecuteTrade());
 
         Assert.Equal(4500, ship.Container.ItemQty(ItemId.Energy_Cells));
-        // Less the inputs of the cycle that the sale started.
-        Assert.Equal(2500 + 500 - 5, factory.InputContainers[ItemId.Energy_Cells].Quantity);
+        // Less the inputs of the cycle that the sale started: 5 cells times the Medium size.
+        Assert.Equal(2500 + 500 - 5 * 5, factory.InputContainers[ItemId.Energy_Cells].Quantity);
         Assert.Equal(15000 + 500 * 80, ship.MoneyAmount);
         Assert.Equal(stationMoney - 500 * 80, factory.MoneyAmount);
     }

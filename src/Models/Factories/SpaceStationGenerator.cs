@@ -77,7 +77,7 @@ namespace BattelstarDistenyUI.Models.Factories
                     },
                     InputList = new Dictionary<Item.ItemId, int>
                     {
-                        { Item.ItemId.Energy_Cells, 5}
+                        { Item.ItemId.Energy_Cells, 5*factorySize}
                     },
                     FactorySize = factorySize,
                     TimeToProduceInSeconds = 1
