@@ -54,15 +54,11 @@ namespace BattelstarDistenyUI.Pages.Components.SideMenu {
         /// </summary>
         private void SetTradeService(Item.ItemId itemId, TradeService.ActionType action) {
             if (tradeService != null) {
-                tradeService.TradeExecuted -= () => {
-                    StateHasChanged();
-                };
+                tradeService.TradeExecuted -= StateHasChanged;
             }
 
             tradeService = new TradeService(galaxyService.PlayerShip, Station, itemId, action, itemGenerator);
-            tradeService.TradeExecuted += () => {
-                StateHasChanged();
-            };
+            tradeService.TradeExecuted += StateHasChanged;
 
 
         }
