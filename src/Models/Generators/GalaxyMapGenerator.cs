@@ -21,14 +21,13 @@ namespace BattelstarDistenyUI.Models.Generators
         private SizeF sectorSVGViewBox = new SizeF(1600, 1000);
         /// <summary>
         /// Gate positions are centred using this size, so changing it moves every gate that
-        /// GetDefaultLeftGatePosition places.
+        /// GetDefaultGatePosition places.
         /// </summary>
         private SizeF defaultWormholeSize = new SizeF(200, 200);
         /// <summary>
         /// Returns the top-left corner of a gate placed on the given edge, centred along that edge.
-        /// Despite the name, it serves all four edges.
         /// </summary>
-        public PointF GetDefaultLeftGatePosition(GateDefaultPositions position)
+        public PointF GetDefaultGatePosition(GateDefaultPositions position)
         {
             // Left and Top gates start d units outside the viewBox, so part of the 200-unit gate
             // is clipped off-canvas. Right and Bottom gates start 1.6*d inside the far edge, so
@@ -91,7 +90,7 @@ namespace BattelstarDistenyUI.Models.Generators
                         // the Right, +y on Top and -y on Bottom. Orientation is Vertical for side
                         // gates and Horizontal for top and bottom gates.
                         Direction = new Vector2(1, 0),
-                        Position = GetDefaultLeftGatePosition(GateDefaultPositions.Left),
+                        Position = GetDefaultGatePosition(GateDefaultPositions.Left),
                         Dimensions = defaultWormholeSize,
                         ToSector = GalaxySectorName.Bokan,
                         Orientation = WormholeOrientation.Vertical,
@@ -99,14 +98,14 @@ namespace BattelstarDistenyUI.Models.Generators
                     new GalaxySectorWormhole()
                     {
                         Direction = new Vector2(-1, 0),
-                        Position = GetDefaultLeftGatePosition(GateDefaultPositions.Right),
+                        Position = GetDefaultGatePosition(GateDefaultPositions.Right),
                         ToSector = GalaxySectorName.Jemini,
                         Orientation = WormholeOrientation.Vertical,
                     },
                     new GalaxySectorWormhole()
                     {
                         Direction = new Vector2(0, 1),
-                        Position = GetDefaultLeftGatePosition(GateDefaultPositions.Top),
+                        Position = GetDefaultGatePosition(GateDefaultPositions.Top),
                         Dimensions = defaultWormholeSize,
                         ToSector = GalaxySectorName.Austan,
                         Orientation = WormholeOrientation.Horizontal,
@@ -114,7 +113,7 @@ namespace BattelstarDistenyUI.Models.Generators
                     new GalaxySectorWormhole()
                     {
                         Direction = new Vector2(0, -1),
-                        Position = GetDefaultLeftGatePosition(GateDefaultPositions.Bottom),
+                        Position = GetDefaultGatePosition(GateDefaultPositions.Bottom),
                         Dimensions = defaultWormholeSize,
                         ToSector = GalaxySectorName.PirateBay,
                         Orientation = WormholeOrientation.Horizontal,
@@ -165,7 +164,7 @@ namespace BattelstarDistenyUI.Models.Generators
                         // This is a Bottom gate, so Direction is (0,-1), the same as Argan's
                         // Bottom gate.
                         Direction = new Vector2(0, -1),
-                        Position = GetDefaultLeftGatePosition(GateDefaultPositions.Bottom),
+                        Position = GetDefaultGatePosition(GateDefaultPositions.Bottom),
                         Dimensions = defaultWormholeSize,
                         ToSector = GalaxySectorName.Argan,
                         Orientation = WormholeOrientation.Horizontal,
@@ -219,7 +218,7 @@ namespace BattelstarDistenyUI.Models.Generators
                     {
                         // This is a Right gate, so Direction is (-1,0).
                         Direction = new Vector2(-1, 0),
-                        Position = GetDefaultLeftGatePosition(GateDefaultPositions.Right),
+                        Position = GetDefaultGatePosition(GateDefaultPositions.Right),
                         Dimensions = defaultWormholeSize,
                         ToSector = GalaxySectorName.Argan,
                         Orientation = WormholeOrientation.Vertical,
@@ -265,7 +264,7 @@ namespace BattelstarDistenyUI.Models.Generators
                     {
                         // This is a Left gate, so Direction is (1,0).
                         Direction = new Vector2(1, 0),
-                        Position = GetDefaultLeftGatePosition(GateDefaultPositions.Left),
+                        Position = GetDefaultGatePosition(GateDefaultPositions.Left),
                         Dimensions = defaultWormholeSize,
                         ToSector = GalaxySectorName.Argan,
                         Orientation = WormholeOrientation.Vertical,
@@ -313,7 +312,7 @@ namespace BattelstarDistenyUI.Models.Generators
                     {
                         // This is a Top gate, so Direction is (0,1).
                         Direction = new Vector2(0, 1),
-                        Position = GetDefaultLeftGatePosition(GateDefaultPositions.Top),
+                        Position = GetDefaultGatePosition(GateDefaultPositions.Top),
                         Dimensions = defaultWormholeSize,
                         ToSector = GalaxySectorName.Argan,
                         Orientation = WormholeOrientation.Horizontal,

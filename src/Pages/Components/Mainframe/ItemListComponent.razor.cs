@@ -65,22 +65,22 @@ public class ItemListComponent: ComponentBase
         /// The three pointer handlers only forward screen coordinates and the part's ItemId to
         /// DragDropService; whoever subscribes there handles the drop.
         /// </summary>
-        private void OnPointerDown(PointerEventArgs e, ItemId menuId)
+        private void OnPointerDown(PointerEventArgs e, ItemId itemId)
         {
             DragDropService.TriggerDragStart(e.ClientX, e.ClientY, new Dictionary<string, object>{
-                {"ItemId", menuId}
+                {"ItemId", itemId}
             });
         }        
-        private void OnPointerMove(PointerEventArgs e, ItemId menuId)
+        private void OnPointerMove(PointerEventArgs e, ItemId itemId)
         {
             DragDropService.TriggerDragMove(e.ClientX, e.ClientY, new Dictionary<string, object>{
-                {"ItemId", menuId}
+                {"ItemId", itemId}
             });
         }
-        private void OnPointerUp(PointerEventArgs e, ItemId menuId)
+        private void OnPointerUp(PointerEventArgs e, ItemId itemId)
         {
             DragDropService.TriggerDragEnd(e.ClientX, e.ClientY, new Dictionary<string, object>{
-                {"ItemId", menuId}
+                {"ItemId", itemId}
             });
         }
 

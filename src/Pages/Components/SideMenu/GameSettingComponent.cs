@@ -15,9 +15,9 @@ public class GameSettingComponent: ComponentBase
     
     /// <summary>
     /// Each entry maps a label to (current value, icon when on, icon when off). The label also
-    /// serves as the key that ToogleSetting switches on.
+    /// serves as the key that ToggleSetting switches on.
     /// </summary>
-    private Dictionary<string, (bool,string,string)> ToogleSettingsItems;
+    private Dictionary<string, (bool,string,string)> ToggleSettingsItems;
     
     protected override void BuildRenderTree(RenderTreeBuilder __builder)
     {
@@ -41,12 +41,12 @@ public class GameSettingComponent: ComponentBase
         __builder.CloseElement();
         // The rows follow the dictionary's enumeration order and are spaced 46 units apart
         // starting at y=50: Sound at 50, Music at 96, Menu On Left at 142.
-        foreach (var item in ToogleSettingsItems.Keys.Select((Key, Index) => new { Key, Index }))
+        foreach (var item in ToggleSettingsItems.Keys.Select((Key, Index) => new { Key, Index }))
         {
             __builder.OpenElement(16, "g");
             __builder.AddAttribute(17, "style", "transform: translate(20px," + (50 + item.Index * 46).ToString() + "px)");
             // The lambda captures this iteration's own item, so each row toggles its own key.
-            __builder.AddAttribute(18, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => ToogleSetting(item.Key)));
+            __builder.AddAttribute(18, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => ToggleSetting(item.Key)));
             __builder.AddAttribute(19, "class", "menux-item");
             __builder.AddAttribute(20, "clip-path", "url(#menu-item-clip)");
             __builder.OpenElement(21, "rect");
@@ -60,7 +60,7 @@ public class GameSettingComponent: ComponentBase
             __builder.OpenElement(28, "image");
             __builder.AddAttribute(29, "x", "8");
             __builder.AddAttribute(30, "y", "4");
-            __builder.AddAttribute(31, "href", GetCheckBoxIcon(ToogleSettingsItems[item.Key].Item1));
+            __builder.AddAttribute(31, "href", GetCheckBoxIcon(ToggleSettingsItems[item.Key].Item1));
             __builder.AddAttribute(32, "height", "26");
             __builder.AddAttribute(33, "width", "26");
             __builder.CloseElement();
@@ -77,7 +77,7 @@ public class GameSettingComponent: ComponentBase
             __builder.OpenElement(43, "image");
             __builder.AddAttribute(44, "x", "300");
             __builder.AddAttribute(45, "y", "4");
-            __builder.AddAttribute(46, "href", GetSettingIcon(ToogleSettingsItems[item.Key]));
+            __builder.AddAttribute(46, "href", GetSettingIcon(ToggleSettingsItems[item.Key]));
             __builder.AddAttribute(47, "height", "26");
             __builder.AddAttribute(48, "width", "26");
             __builder.CloseElement();
@@ -95,7 +95,7 @@ public class GameSettingComponent: ComponentBase
     /// The case labels must match the keys in InitSettings exactly. A key with no matching case
     /// flips nothing, yet the row is still rebuilt.
     /// </summary>
-    private void ToogleSetting(string item)
+    private void ToggleSetting(string item)
     {
         switch (item)
         {
@@ -117,7 +117,7 @@ public class GameSettingComponent: ComponentBase
     }
     private void InitSettings()
     {
-        ToogleSettingsItems = new Dictionary<string, (bool,string, string)>()
+        ToggleSettingsItems = new Dictionary<string, (bool,string, string)>()
         {
             ["Sound"] = (galaxyService.Settings.SoundOn, "volume_up", "volume_off"),
             ["Music"] = (galaxyService.Settings.MusicOn, "music_note","music_off"),

@@ -31,13 +31,13 @@ namespace BattelstarDistenyUI.Pages.Components.SideMenu
             if (firstRender)
             {
                 var playerShip = galaxyService.PlayerShip;
-                var wromholeTravelTime = 3;
-                await JS.InvokeVoidAsync("DockShip", playerShip.Id,  wromholeTravelTime );
+                var wormholeTravelTime = 3;
+                await JS.InvokeVoidAsync("DockShip", playerShip.Id,  wormholeTravelTime );
 
                 // The continuation's async lambda is not awaited by the outer await, so the 200 ms
                 // and 1000 ms delays below start almost as soon as the travel time begins rather
                 // than after the ship moves.
-                await Task.Delay(wromholeTravelTime * 1000).ContinueWith(async (t) =>
+                await Task.Delay(wormholeTravelTime * 1000).ContinueWith(async (t) =>
                 {
                     await JS.InvokeVoidAsync("ShowShip", galaxyService.PlayerShip.Id, false);
                     // The ship is hidden first so the jump to the exit wormhole's position is not

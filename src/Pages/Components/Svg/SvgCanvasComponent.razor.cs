@@ -49,9 +49,7 @@ namespace BattelstarDistenyUI.Pages.Components.Svg
                 builder.OpenComponent<WormholeComponent>(11);
                 builder.AddComponentParameter(12, "Dimensions", wormhole.Dimensions);
                 builder.AddComponentParameter(13, "Position", wormhole.Position);
-                // Parameter name matches the spelling of the WormholeComponent property; changing
-                // one requires changing the other.
-                builder.AddComponentParameter(14, "Orinitation", wormhole.Orientation);
+                builder.AddComponentParameter(14, "Orientation", wormhole.Orientation);
                 builder.CloseComponent();
             }
 

@@ -19,7 +19,7 @@ public class WormholeComponent: ComponentBase
     public string Template { get; set; } = "gate1";
 
     [Parameter]
-    public GalaxySectorWormhole.WormholeOrientation Orinitation { set; get; }
+    public GalaxySectorWormhole.WormholeOrientation Orientation { set; get; }
     protected override void BuildRenderTree(RenderTreeBuilder __builder)
     {
         __builder.OpenElement(0, "image");
@@ -33,7 +33,7 @@ public class WormholeComponent: ComponentBase
         __builder.CloseElement();
     }
 
-    private string StarGateClass => "stargate-" + Orinitation.ToString().ToLower();
+    private string StarGateClass => "stargate-" + Orientation.ToString().ToLower();
 
     /// <summary>
     /// Sets the transform origin to the sprite's centre so any transform turns it in place: at
