@@ -24,9 +24,9 @@ public class StatusComponent : ComponentBase
 
     int blockMargin = 8;
     /// <summary>
-    /// 400 less the margin on both sides: 384.
+    /// The side panel's 400 less the margin on both sides: 384.
     /// </summary>
-    int blockWidth => (400-(2*blockMargin));
+    int blockWidth => (galaxyService.Layout.SideContentRegion.Width-(2*blockMargin));
     int blockHeight = 60;
     int blockOffsetY = 40;
     int progressBarTicks = 30;
@@ -117,7 +117,7 @@ public class StatusComponent : ComponentBase
             builder.AddAttribute(56, "font-size", "18");
             builder.AddAttribute(57, "font-family", "serif");
             builder.AddAttribute(58, "fill", "aqua");
-            builder.AddContent(59, (object)entry.stat.Current);
+            builder.AddContent(59, entry.stat.Current);
             builder.CloseElement();
             builder.AddMarkupContent(60, "\r\n        ");
 
@@ -127,7 +127,7 @@ public class StatusComponent : ComponentBase
             builder.AddAttribute(64, "font-size", "18");
             builder.AddAttribute(65, "font-family", "serif");
             builder.AddAttribute(66, "fill", "aqua");
-            builder.AddContent(67, (object)entry.stat.Required);
+            builder.AddContent(67, entry.stat.Required);
             builder.CloseElement();
             builder.AddMarkupContent(68, "\r\n        ");
 
