@@ -51,7 +51,7 @@ namespace BattelstarDistenyUI.Models.Factories
         /// </summary>
         private static FactoryConfiguration CreateFactoryConfiguration(Item.ItemId itemId, int factorySize = 1)
         {
-            var factoryConfiguration  = itemId switch
+            return itemId switch
             {
                 Item.ItemId.Framework_Processor_P01 or
                 Item.ItemId.Framework_Processor_P02 or
@@ -83,7 +83,6 @@ namespace BattelstarDistenyUI.Models.Factories
                     TimeToProduceInSeconds = 1
                 }
             };
-            return factoryConfiguration;
         }
     }
 }

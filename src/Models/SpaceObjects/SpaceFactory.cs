@@ -61,9 +61,6 @@ namespace BattelstarDistenyUI.Models.SpaceObjects
                     isProducing = value;
                     OnProductionStatusChanged?.Invoke(this, EventArgs.Empty);
                 }
-                // Repeats the assignment already done when the value changed; the event still
-                // fires only on a change.
-                isProducing = value; // Set this anyway to handle direct assignments
             }
         }
 
@@ -113,10 +110,8 @@ namespace BattelstarDistenyUI.Models.SpaceObjects
         {
             // A cycle needs full input amounts for every recipe input and room for every output
             // batch.
-            bool canExecute = InputContainers.All(x => x.Value.Quantity >= Config.InputList[x.Key]) &&
+            return InputContainers.All(x => x.Value.Quantity >= Config.InputList[x.Key]) &&
                OutputContainers.All(x => (x.Value.Quantity + Config.OutputList[x.Key]) <= x.Value.MaxQuantity);
-
-            return canExecute;
         }
 
         /// <summary>

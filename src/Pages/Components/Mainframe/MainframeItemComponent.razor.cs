@@ -54,7 +54,7 @@ public class MainframeItemComponent: ComponentBase
         builder.OpenElement(9, "text");
         builder.AddAttribute(10, "x", MainframeItem.Position.X);
         builder.AddAttribute(11, "y", MainframeItem.Position.Y);
-        builder.AddContent(12, (object)MainframeItem.Position);
+        builder.AddContent(12, MainframeItem.Position);
         builder.CloseElement();
     }
 }

@@ -129,13 +129,10 @@ public class EmptyComponent: ComponentBase
     {
         // Cargo rows start at Index+2 so that index 1 is free for the Money row inserted after
         // them.
+        // Underscores in the item key become spaces for display, and quantities are shown with
+        // group separators and no decimals.
         TableItems = galaxyService.PlayerShip.Container.Items.Select((ContainerItem, Index) =>
-        {
-            // Underscores in the item key become spaces for display, and quantities are shown with
-            // group separators and no decimals.
-            var ItemTableRow = new TableRow(Index+2, ContainerItem.Key.ToString().Replace("_", " "), ContainerItem.Value.ToString("n0"));
-            return ItemTableRow;
-        }).ToList();
+            new TableRow(Index+2, ContainerItem.Key.ToString().Replace("_", " "), ContainerItem.Value.ToString("n0"))).ToList();
         
         // Money goes in at position 0 with index 1, so it is both listed and drawn above every
         // cargo row.

@@ -22,7 +22,7 @@ public class GameSettingComponent: ComponentBase
     protected override void BuildRenderTree(RenderTreeBuilder __builder)
     {
         __builder.OpenElement(0, "text");
-        __builder.AddAttribute(1, "x", (object) (galaxyService.Layout.SideContentRegion.Width / 2));
+        __builder.AddAttribute(1, "x", galaxyService.Layout.SideContentRegion.Width / 2);
         __builder.AddAttribute(2, "y", "24");
         __builder.AddAttribute(3, "font-size", "28");
         __builder.AddAttribute(4, "font-family", "serif");
@@ -35,7 +35,7 @@ public class GameSettingComponent: ComponentBase
         __builder.OpenElement(10, "rect");
         __builder.AddAttribute(11, "x", "0");
         __builder.AddAttribute(12, "y", "40");
-        __builder.AddAttribute(13, "width", (object) galaxyService.Layout.SideContentRegion.Width);
+        __builder.AddAttribute(13, "width", galaxyService.Layout.SideContentRegion.Width);
         __builder.AddAttribute(14, "height", "2");
         __builder.AddAttribute(15, "fill", "white");
         __builder.CloseElement();
@@ -50,8 +50,8 @@ public class GameSettingComponent: ComponentBase
             __builder.AddAttribute(19, "class", "menux-item");
             __builder.AddAttribute(20, "clip-path", "url(#menu-item-clip)");
             __builder.OpenElement(21, "rect");
-            __builder.AddAttribute(22, "width", (object) galaxyService.Layout.MenuItem.Width);
-            __builder.AddAttribute(23, "height", (object) galaxyService.Layout.MenuItem.Height);
+            __builder.AddAttribute(22, "width", galaxyService.Layout.MenuItem.Width);
+            __builder.AddAttribute(23, "height", galaxyService.Layout.MenuItem.Height);
             __builder.AddAttribute(24, "rx", "6");
             __builder.AddAttribute(25, "ry", "6");
             __builder.AddAttribute(26, "filter", "url(#blue-glow)");
